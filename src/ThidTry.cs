@@ -1,0 +1,7 @@
+using UnityEngine;
+
+[System.Serializable]
+public class ThidTry : MonoBehaviour {
+	
+	public static bool jumping;
+}
