@@ -19,9 +19,8 @@ public class Jump : MonoBehaviour {
                 if (StopButton.HitTest (t.position)) { 
                     JumpOk = true; 
                 } 
-                // Any touch on StopButton sets JumpOk, but only the first touch ending clears it,
-                // even if another touch is still on the button.
-                if (Input.GetTouch(0).phase == TouchPhase.Ended) {
+                // Any touch on StopButton sets JumpOk; a touch ending clears it.
+                if (t.phase == TouchPhase.Ended) {
                     JumpOk = false;
                     print ("NoStop");
                 }

@@ -23,10 +23,11 @@ public class RoWake1 : UnityEngine.MonoBehaviour
 		{
 			UnityEngine.Vector3 _targetpoint = this.waypoint[this.currentWaypoint].position;
 			UnityEngine.Vector3 _moveDirection = _targetpoint - this.transform.position;
-			// Within 1 unit the object snaps onto the waypoint.
+			// Within 1 unit the object snaps onto the waypoint and goes on to the next.
 			if(!(_moveDirection.magnitude >= 1))
 			{
 				this.transform.position = _targetpoint;
+				this.currentWaypoint++;
 			}
 			else
 			{

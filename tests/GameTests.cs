@@ -356,4 +356,42 @@ public class GameTests
 		man.SendMessage ("Update");
 		Assert.True (clips.IsPlaying ("Down"));
 	}
+
+	[Fact]
+	public void TheJumpButtonFollowsItsOwnTouch ()
+	{
+		GameObject button = new GameObject ("Jump");
+		button.AddComponent<Jump> ().StopButton = button.AddComponent<GUITexture> ();
+		button.GetComponent<GUITexture> ().pixelInset = new Rect (0, 0, 100, 100);
+		Touch elsewhere = new Touch { position = new Vector2 (500, 50) }, onButton = new Touch { position = new Vector2 (50, 50) };
+		foreach (var (first, second, jump) in new[] { (TouchPhase.Began, TouchPhase.Began, true), (TouchPhase.Ended, TouchPhase.Stationary, true), (TouchPhase.Stationary, TouchPhase.Ended, false) }) {
+			elsewhere.phase = first;
+			onButton.phase = second;
+			Input.touches = new[] { elsewhere, onButton };
+			button.SendMessage ("Update");
+			Assert.Equal (jump, Jump.JumpOk);
+		}
+	}
+
+	[Fact]
+	public void TheBoatReachesEachWaypointInTurnAndLoops ()
+	{
+		GameObject boat = new GameObject ("Boat");
+		boat.AddComponent<CharacterController> ();
+		RoWake1 follower = boat.AddComponent<RoWake1> ();
+		follower.waypoint = new[] { new Vector3 (0, 0, 10), new Vector3 (10, 0, 10), new Vector3 (10, 0, 0) }.Select (p => {
+			Transform point = new GameObject ("Waypoint").transform;
+			point.position = p;
+			return point;
+		}).ToArray ();
+		boat.SendMessage ("Start");
+		var reached = new System.Collections.Generic.List<int> ();
+		for (int step = 0; step < 100 && reached.Count < 4; step++) {
+			boat.SendMessage ("FixedUpdate");
+			int at = System.Array.FindIndex (follower.waypoint, w => w.position.Equals (boat.transform.position));
+			if (at >= 0 && (reached.Count == 0 || reached[^1] != at))
+				reached.Add (at);
+		}
+		Assert.Equal (new[] { 0, 1, 2, 0 }, reached);
+	}
 }
