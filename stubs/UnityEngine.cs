@@ -17,7 +17,7 @@ namespace UnityEngine
 	{
 		public string tag = "Untagged";
 		public bool activeSelf = true;
-		public readonly List<Component> components = new List<Component> ();
+		readonly List<Component> components = new List<Component> ();
 		public readonly Transform transform;
 		public GameObject (string name)
 		{
@@ -130,10 +130,6 @@ namespace UnityEngine
 			this.y = y;
 		}
 		public static Vector2 zero { get { return new Vector2 (0, 0); } }
-		public override string ToString ()
-		{
-			return string.Format ("({0:F2}, {1:F2})", x, y);
-		}
 	}
 
 	public struct Vector3
@@ -153,7 +149,7 @@ namespace UnityEngine
 		{
 			this = normalized;
 		}
-		public static Vector3 Cross (Vector3 a, Vector3 b)
+		internal static Vector3 Cross (Vector3 a, Vector3 b)
 		{
 			return new Vector3 (a.y * b.z - a.z * b.y, a.z * b.x - a.x * b.z, a.x * b.y - a.y * b.x);
 		}
@@ -194,7 +190,7 @@ namespace UnityEngine
 		{
 			return a.x * b.x + a.y * b.y + a.z * b.z + a.w * b.w;
 		}
-		public static float Angle (Quaternion a, Quaternion b)
+		static float Angle (Quaternion a, Quaternion b)
 		{
 			return 2 * MathF.Acos (Math.Min (Math.Abs (Dot (a, b)), 1)) * Mathf.Rad2Deg;
 		}
