@@ -31,15 +31,13 @@ public class Goal : MonoBehaviour {
 	}
 	
 	public virtual void  Update (){
-		bool b;
-		b = true;
 		// Copied each frame so GoalScoreGui can read the target statically; it stays 0 until this
 		// first runs.
 		GoalS = GoalScore;
 		
 		// CarDead stops repeat calls, but it is only set while FailOk is false, so after a goal
 		// fail this runs every frame.
-		if (ManAn.DeadAn == b && !CarDead) {
+		if (ManAn.DeadAn && !CarDead) {
 			
 			CarDeads ();
 		}

@@ -13,14 +13,12 @@ public class M : UnityEngine.MonoBehaviour
 	}
 	public virtual void FixedUpdate ()
 	{
-		bool _canJump = true;
 		// Jump needs a pending request and floor contact reported since the last step, and is
 		// blocked by death, goal or failure.
-		if((Jump.JumpOk == _canJump) && (!isFalling) && (!ManAn.DeadAn) && (!Goal.GoalIn) && (!ManAn.GoalFail))
+		if((Jump.JumpOk) && (!isFalling) && (!ManAn.DeadAn) && (!Goal.GoalIn) && (!ManAn.GoalFail))
 		{
-			float _jumpSpeed = speed;
 			UnityEngine.Vector3 _vect = this.rigidbody.velocity;
-			float _y = (_vect.y = _jumpSpeed);
+			_vect.y = speed;
 			this.rigidbody.velocity = _vect;
 			JumpJ = true;
 		}

@@ -27,8 +27,7 @@ public class M2 : UnityEngine.MonoBehaviour
 	}
 	public virtual void FixedUpdate ()
 	{
-		bool __canGo = true;
-		if(GameStart.StartCanGo == __canGo)
+		if(GameStart.StartCanGo)
 		{
 			// Steering acts only while grounded.
 			if(grounded)

@@ -47,7 +47,6 @@ public class ManAn : UnityEngine.MonoBehaviour
 	public UnityEngine.GameObject Man;
 	public virtual void Update ()
 	{
-		bool _IsPlay = true;
 		UnityEngine.MonoBehaviour.print (ThidTry.jumping);
 		if(!(GameStart.StartCanGo))
 		{
@@ -57,17 +56,17 @@ public class ManAn : UnityEngine.MonoBehaviour
 		// A later CrossFade in the same frame overrides an earlier one, so the order below sets
 		// priority. Right plays above x 8, Left below -20, Idle between -12 and 3; other positions
 		// keep the current clip.
-		if(!((Man.transform.localPosition.x <= 8)) && !(ThidTry.jumping) && !(DeadAn) && GameStart.StartCanGo == _IsPlay && !(Goal.GoalIn) && !(M.JumpJ))
+		if(!((Man.transform.localPosition.x <= 8)) && !(ThidTry.jumping) && !(DeadAn) && GameStart.StartCanGo && !(Goal.GoalIn) && !(M.JumpJ))
 		{
 			this.animation.CrossFade ("Right");
 			this.animation["Right"].speed = this.WalkAnimSpeed;
 		}
-		if(!((Man.transform.localPosition.x >= (-20))) && !(ThidTry.jumping) && !(DeadAn) && GameStart.StartCanGo == _IsPlay && !(Goal.GoalIn) && !(M.JumpJ))
+		if(!((Man.transform.localPosition.x >= (-20))) && !(ThidTry.jumping) && !(DeadAn) && GameStart.StartCanGo && !(Goal.GoalIn) && !(M.JumpJ))
 		{
 			this.animation.CrossFade ("Left");
 			this.animation["Left"].speed = this.WalkAnimSpeed;
 		}
-		if(!((Man.transform.localPosition.x <= (-12))) && !((Man.transform.localPosition.x >= 3)) && !(ThidTry.jumping) && !(DeadAn) && GameStart.StartCanGo == _IsPlay && !(Goal.GoalIn) && !(M.JumpJ))
+		if(!((Man.transform.localPosition.x <= (-12))) && !((Man.transform.localPosition.x >= 3)) && !(ThidTry.jumping) && !(DeadAn) && GameStart.StartCanGo && !(Goal.GoalIn) && !(M.JumpJ))
 		{
 			this.animation.CrossFade ("1_Idle", this.IdleBlendTime);
 			this.animation["1_Idle"].speed = this.IdleAnimSpeed;
@@ -76,13 +75,13 @@ public class ManAn : UnityEngine.MonoBehaviour
 		{
 		}
 		// Needs both a started jump and no contact in the last physics step.
-		if(M.JumpJ == _IsPlay && M2.JumpJump == _IsPlay && !(DeadAn) && GameStart.StartCanGo == _IsPlay && !(Goal.GoalIn))
+		if(M.JumpJ && M2.JumpJump && !(DeadAn) && GameStart.StartCanGo && !(Goal.GoalIn))
 		{
 			this.animation.CrossFade ("4_Jump", this.JumpBlendSpeed);
 			this.animation["4_Jump"].speed = this.JumpAnimSpeed;
 			UnityEngine.MonoBehaviour.print ("JUMPPPPPPPPPPPPPPPP");
 		}
-		if(TrashDes.TrushA == _IsPlay && !(DeadAn))
+		if(TrashDes.TrushA && !(DeadAn))
 		{
 			// Consumed here so the clip starts once per set.
 			TrashDes.TrushA = false;
@@ -90,22 +89,22 @@ public class ManAn : UnityEngine.MonoBehaviour
 			this.animation["Down"].speed = this.JumpAnimSpeed;
 			UnityEngine.MonoBehaviour.print ("JUMPPPPPPPPPPPPPPPP");
 		}
-		if(SitDown.DownOk == _IsPlay && !(M.JumpJ) && !(DeadAn) && GameStart.StartCanGo == _IsPlay && !(Goal.GoalIn))
+		if(SitDown.DownOk && !(M.JumpJ) && !(DeadAn) && GameStart.StartCanGo && !(Goal.GoalIn))
 		{
 			this.animation.CrossFade ("Down", this.DownBlendTime);
 			this.animation["Down"].speed = this.DownAnimSpeed;
 		}
 		// DeadOk latches so the death clip starts only once; Move2 also reads it to stop steering.
-		if(DeadAn == _IsPlay && !(DeadOk) && GameStart.StartCanGo == _IsPlay && !(Goal.GoalIn))
+		if(DeadAn && !(DeadOk) && GameStart.StartCanGo && !(Goal.GoalIn))
 		{
 			this.animation.CrossFade ("dead", this.DownBlendTime);
 			this.animation["dead"].speed = this.DownAnimSpeed;
 			DeadOk = true;
 		}
 		// Checked last, so these override the clips above.
-		if(Goal.GoalIn == _IsPlay && !(DeadAn))
+		if(Goal.GoalIn && !(DeadAn))
 		this.animation.CrossFade ("Win", this.DownBlendTime);
-		if(GoalFail == _IsPlay && !(DeadAn))
+		if(GoalFail && !(DeadAn))
 		this.animation.CrossFade ("OH", this.DownBlendTime);
 	}
 }

@@ -18,18 +18,17 @@ public class Move2 : UnityEngine.MonoBehaviour
 	}
 	public virtual void FixedUpdate ()
 	{
-		bool __IsPlay = true;
 		dir.x = -UnityEngine.Input.acceleration.x;
 		dir.y = UnityEngine.Input.acceleration.x;
 		// x and y hold the same tilt, so normalizing caps y near 0.707.
 		if(dir.sqrMagnitude > 1)
 		dir.Normalize ();
 		dir *= UnityEngine.Time.deltaTime;
-		if(!(ManAn.DeadOk) && GameStart.StartCanGo == __IsPlay && !(Goal.GoalIn) && !(ManAn.GoalFail))
+		if(!(ManAn.DeadOk) && GameStart.StartCanGo && !(Goal.GoalIn) && !(ManAn.GoalFail))
 		{
 			this.transform.Translate (dir.y * speed, 0, 0);
 		}
-		if(ManAn.DeadAn == __IsPlay && !(DeadBow))
+		if(ManAn.DeadAn && !(DeadBow))
 		{
 			// Latches so the death jolt is applied only once.
 			DeadBow = true;
