@@ -8,26 +8,21 @@ public class jsfloater_166 : MonoBehaviour
 	public float floatHeight;
 	public Vector3 buoyancyCentreOffset;
 	public float bounceDamp;
-	public jsfloater_166()
-	{
-	}
 
 	public virtual void FixedUpdate()
 	{
-		Vector3 vector = transform.position + transform.TransformDirection(buoyancyCentreOffset);
+		Vector3 buoyancyCentre = transform.position + transform.TransformDirection(buoyancyCentreOffset);
 		// One at waterLevel, zero at waterLevel + floatHeight; floatHeight 2, one unit above water
 		// gives 0.5.
-		float num = 1 - (vector.y - waterLevel) / floatHeight;
-		if ((!(num <= 0)) && (!Jump.JumpOk))
+		float submersion = 1 - (buoyancyCentre.y - waterLevel) / floatHeight;
+		if ((!(submersion <= 0)) && (!Jump.JumpOk))
 		{
-			Vector3 vector2 = -Physics.gravity * (num - rigidbody.velocity.y * bounceDamp);
-			rigidbody.AddForceAtPosition(vector2, vector);
+			Vector3 uplift = -Physics.gravity * (submersion - rigidbody.velocity.y * bounceDamp);
+			rigidbody.AddForceAtPosition(uplift, buoyancyCentre);
 		}
-		return;
 	}
 
 	public virtual void Main()
 	{
-		return;
 	}
 }
