@@ -1,5 +1,4 @@
 using System;
-using Boo.Lang.Runtime;
 
 [System.Serializable]
 [UnityEngine.RequireComponent(typeof(UnityEngine.Rigidbody), typeof(UnityEngine.CapsuleCollider))]

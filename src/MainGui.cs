@@ -1,6 +1,4 @@
 using System;
-using Boo.Lang.Runtime;
-using UnityScript.Lang;
 
 [System.Serializable]
 public class MainGui : UnityEngine.MonoBehaviour
@@ -54,7 +52,7 @@ public class MainGui : UnityEngine.MonoBehaviour
 	public virtual void Awake ()
 	{
 		// Computed once. On a 1600x960 screen this gives (2,2).
-		this.scale = new UnityEngine.Vector2 (UnityBuiltins.parseFloat (UnityEngine.Screen.width) / this.baseW, UnityBuiltins.parseFloat (UnityEngine.Screen.height) / this.baseH);
+		this.scale = new UnityEngine.Vector2 (UnityEngine.Screen.width / this.baseW, UnityEngine.Screen.height / this.baseH);
 	}
 	public virtual void Start ()
 	{

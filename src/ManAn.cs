@@ -1,6 +1,4 @@
 using System;
-using UnityScript.Lang;
-using Boo.Lang.Runtime;
 
 [System.Serializable]
 public class ManAn : UnityEngine.MonoBehaviour

@@ -1,5 +1,3 @@
-using UnityScript.Lang;
-
 [System.Serializable]
 public class PreloadStart : UnityEngine.MonoBehaviour
 {

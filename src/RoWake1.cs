@@ -1,5 +1,4 @@
 using System;
-using UnityScript.Lang;
 
 [System.Serializable]
 public class RoWake1 : UnityEngine.MonoBehaviour

@@ -1,5 +1,3 @@
-using Boo.Lang.Runtime;
-
 [System.Serializable]
 public class ScoreGui : UnityEngine.MonoBehaviour
 {
@@ -9,6 +7,6 @@ public class ScoreGui : UnityEngine.MonoBehaviour
 	public virtual void Update ()
 	{
 		// Adding to an empty string turns the integer score into text, refreshed every frame.
-		this.guiText.text = RuntimeServices.op_Addition (string.Empty, ManScore.Scores);
+		this.guiText.text = string.Empty + ManScore.Scores;
 	}
 }
