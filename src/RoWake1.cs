@@ -12,7 +12,7 @@ public class RoWake1 : UnityEngine.MonoBehaviour
 	private UnityEngine.CharacterController character;
 	public virtual void Start ()
 	{
-		this.character = (UnityEngine.CharacterController)this.GetComponent (typeof(UnityEngine.CharacterController));
+		this.character = this.GetComponent<UnityEngine.CharacterController> ();
 	}
 	public UnityEngine.Vector3 dir = UnityEngine.Vector3.zero;
 	public virtual void FixedUpdate ()
